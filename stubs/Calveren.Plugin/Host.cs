@@ -48,7 +48,7 @@ namespace Calveren.Plugin
             var read = new ulong[count];
             fixed (ulong* first = &ids, copy = read)
             {
-                Buffer.MemoryCopy(first, copy, count * 8, count * 8);
+                Buffer.MemoryCopy(first, copy, count * sizeof(ulong), count * sizeof(ulong));
             }
             return read;
         }
