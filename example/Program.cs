@@ -11,7 +11,7 @@ namespace Example
         public static void Main(string[] args)
         {
             MainFormWithIterface.IDrawMethod plugin = new DrawMethod_YGHY.DrawMethod_YGHY();
-            var pairs = args.Select(arg => arg.Split('=')).ToList();
+            var pairs = args.Select(arg => (arg + "=").Split('=')).ToList();
             var numbers = pairs.Where(p => double.TryParse(p[1], out _)).ToDictionary(p => p[0], p => double.Parse(p[1]));
             var texts = pairs.Where(p => !numbers.ContainsKey(p[0])).ToDictionary(p => p[0], p => p[1]);
             plugin.DrawMethod().Item2(texts, numbers, new List<ulong>());

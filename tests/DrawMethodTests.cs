@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.Linq;
 using Calveren.Plugin;
@@ -15,7 +14,7 @@ namespace DrawMethod_YGHY.Tests
             var (names, draw) = plugin.DrawMethod();
             Assert.Equal(new[] { "YGHY" }, names);
             CCreateObject.Document.Clear();
-            var numbers = new Dictionary<string, double> { ["h"] = 10, ["L"] = 100, ["R"] = 5, ["RN"] = 4, ["ha"] = 60, ["va"] = 45, ["a"] = 1, ["x"] = 1, ["y"] = 2, ["z"] = 3, ["北偏角"] = Math.PI / 2 };
+            var numbers = new Dictionary<string, double> { ["h"] = 10, ["L"] = 100, ["R"] = 5, ["RN"] = 4, ["ha"] = 60, ["va"] = 45, ["a"] = 1, ["x"] = 1, ["y"] = 2, ["z"] = 3, ["北偏角"] = 90 };
             draw(new Dictionary<string, string> { ["color"] = "#102030" }, numbers, new List<ulong>());
             // End: (100 cos 60°, 50 tan 60°, 50 tan 45° + 9 + 5) turned 90° about Z, moved by (1, 2, 3)
             var pipe = Assert.Single(CCreateObject.Document.Values);

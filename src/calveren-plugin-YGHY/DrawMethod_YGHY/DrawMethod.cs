@@ -34,7 +34,7 @@ namespace DrawMethod_YGHY
                         var objStart_XPos = d["x"];
                         var objStart_YPos = d["y"];
                         var objStart_ZPos = d["z"];
-                        var P = d["北偏角"];
+                        var P = d["北偏角"] * Math.PI / 180;
 
 
 
