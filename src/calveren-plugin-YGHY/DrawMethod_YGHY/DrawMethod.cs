@@ -47,9 +47,9 @@ namespace DrawMethod_YGHY
 
 
                         ulong[] d_r_t = { r,t};
-                        var ObjectJect = CCreateObject.LoftSolid(ref d_r_t[0], d_r_t.Length);
-                        CCreateObject.ObjectTransform_Z(ObjectJect, P);//假设以z为北，那么这里就完成了水平方向的偏转
-                        CCreateObject.ObjectMove(ObjectJect, new Point(0,0,0), new Point(objStart_XPos, objStart_YPos, objStart_ZPos));
+                        var outerLoft = CCreateObject.LoftSolid(ref d_r_t[0], d_r_t.Length);
+                        CCreateObject.ObjectTransform_Z(outerLoft, P);//假设以z为北，那么这里就完成了水平方向的偏转
+                        CCreateObject.ObjectMove(outerLoft, new Point(0,0,0), new Point(objStart_XPos, objStart_YPos, objStart_ZPos));
                         CCreateObject.ObjectDelete(r);
                         CCreateObject.ObjectDelete(t);
 
@@ -62,28 +62,28 @@ namespace DrawMethod_YGHY
                         CCreateObject.ObjectTransform_Y(tt, -1.57079632679489661923);
                         CCreateObject.ObjectMove(tt, new Point(0, 0, 0), new Point(oY, oZ, oL+R));
                         ulong[] dd_rr_tt = {rr, tt};
-                        var OObjectJect = CCreateObject.LoftSolid(ref dd_rr_tt[0], dd_rr_tt.Length);
-                        CCreateObject.ObjectTransform_Z(OObjectJect, P);
-                        CCreateObject.ObjectMove(OObjectJect, new Point(0, 0, 0), new Point(objStart_XPos, objStart_YPos, objStart_ZPos));
+                        var innerLoft = CCreateObject.LoftSolid(ref dd_rr_tt[0], dd_rr_tt.Length);
+                        CCreateObject.ObjectTransform_Z(innerLoft, P);
+                        CCreateObject.ObjectMove(innerLoft, new Point(0, 0, 0), new Point(objStart_XPos, objStart_YPos, objStart_ZPos));
                         CCreateObject.ObjectDelete(rr);
                         CCreateObject.ObjectDelete(tt);
 
-                        ulong[] ojbList = { ObjectJect, OObjectJect};
-                        ulong bolttool = CCreateObject.BoolDiff(ref ojbList[0], ojbList.Length);
+                        ulong[] lofts = { outerLoft, innerLoft};
+                        ulong pipe = CCreateObject.BoolDiff(ref lofts[0], lofts.Length);
                     
 
                     foreach (var ss in s)
                     {
-                        Tools.AddXData(bolttool, ss.Key, ss.Value);
+                        Tools.AddXData(pipe, ss.Key, ss.Value);
                     }
 
                     foreach (var dd in d)
                     {
-                        Tools.AddXData(bolttool, dd.Key, dd.Value.ToString());
+                        Tools.AddXData(pipe, dd.Key, dd.Value.ToString());
                     }
 
                     var color = (Color)new WebColorConverter().ConvertFromString(s["color"]);
-                    Tools.SetObjectColor(bolttool, color.R, color.G, color.B);
+                    Tools.SetObjectColor(pipe, color.R, color.G, color.B);
                 })
                 ;
         }
